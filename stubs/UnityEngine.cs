@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (namespace UnityEngine): only the members this client calls, working
 // as Unity does for those calls, and EngineHost, the part Unity itself plays (loading a scene's
 // serialized fields, running frames, clicking). Simplified: a position adds up its parents'
-// positions only (no parent rotation or scale), a Quaternion keeps its Euler angles, and the
-// lifecycle messages follow each object's own active state.
+// positions only (no parent rotation or scale), a Quaternion keeps its Euler angles, the
+// lifecycle messages follow each object's own active state, and coroutines run until they end or
+// are stopped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
