@@ -60,9 +60,9 @@ namespace Game19
 
         public void ApplyLocType(s type)
         {
-            // Stores the type as locID rather than in locType, so it takes the positive-id path in
-            // RefreshText; a type whose value is zero or below still falls back to the old
-            // locType.
+            // Stores the type as locID and in locType, so a type whose value is zero or below, which
+            // falls back to locType in RefreshText, shows its own text too.
+            locType = type;
             locID = (int)type;
             RefreshText();
         }
@@ -106,6 +106,7 @@ namespace Game19
         }
         public void SetLocType(s type)
         {
+            locType = type;
             locID = (int)type;
             RefreshText();
         }
