@@ -32,12 +32,12 @@ public static class Program
     private static void Game19()
     {
         Title("Game19: localized label");
-        var label = Scenes.LocLabel("Label", true, (s)3);
+        var label = Scenes.LocLabel("Label", true, (LocType)3);
         Text text = label.GetComponent<Text>();
         Show("loc type 3 from the scene", text.text);
         label.SetLocId(1);
         Show("SetLocId(1)", text.text);
-        label.SetLocType((s)2);
+        label.SetLocType((LocType)2);
         Show("SetLocType(2), with <br> and {CM}", text.text);
         label.SetLocId(99);
         Show("SetLocId(99), no text", "'" + text.text + "'");

@@ -32,7 +32,7 @@ public static class Scenes
 
     // ---------------------------------------------------------------- Game19
 
-    public static UGUIGame19LocText LocLabel(string name, bool withText, s locType = 0)
+    public static UGUIGame19LocText LocLabel(string name, bool withText, LocType locType = 0)
     {
         EngineHost.Reset();
         GameObject go = Node(name, null, false);

@@ -14,12 +14,12 @@ public class Game19Tests
     [Fact]
     public void PositiveIdWinsOverTheLocTypeWhichShowsOnlyWithoutOne()
     {
-        var label = Scenes.LocLabel("Label", true, (s)3);
+        var label = Scenes.LocLabel("Label", true, (LocType)3);
         var text = label.GetComponent<Text>();
         Assert.Equal("Good luck", text.text);
         label.SetLocId(1);
         Assert.Equal("Welcome to the table", text.text);
-        label.SetLocType((s)3);
+        label.SetLocType((LocType)3);
         Assert.Equal("Good luck", text.text);
     }
 

@@ -6,7 +6,7 @@ namespace Game19
     public class UGUIGame19LocText : MonoBehaviour
     {
         public int locID;
-        public s locType;
+        public LocType locType;
 
         public void SetLocId(int id)
         {
@@ -33,11 +33,11 @@ namespace Game19
             string text = string.Empty;
             if (locID > 0)
             {
-                text = LMMonoSingleton<LocManager>.GetInstance().bui((s)locID);
+                text = LMMonoSingleton<LocManager>.GetInstance().GetText((LocType)locID);
             }
             else
             {
-                text = LMMonoSingleton<LocManager>.GetInstance().bui(locType);
+                text = LMMonoSingleton<LocManager>.GetInstance().GetText(locType);
             }
             if (text != null && text.Length > 0)
             {
@@ -58,7 +58,7 @@ namespace Game19
             }
         }
 
-        public void ApplyLocType(s type)
+        public void ApplyLocType(LocType type)
         {
             // Stores the type as locID and in locType, so a type whose value is zero or below, which
             // falls back to locType in RefreshText, shows its own text too.
@@ -76,13 +76,13 @@ namespace Game19
             string text = string.Empty;
             if (locID > 0)
             {
-                // A positive locID wins over locType and is cast to s, so any id set here must be
-                // a valid s value; zero or negative falls back to locType.
-                text = LMMonoSingleton<LocManager>.GetInstance().bui((s)locID);
+                // A positive locID wins over locType and is cast to LocType, so any id set here
+                // must be a valid LocType value; zero or negative falls back to locType.
+                text = LMMonoSingleton<LocManager>.GetInstance().GetText((LocType)locID);
             }
             else
             {
-                text = LMMonoSingleton<LocManager>.GetInstance().bui(locType);
+                text = LMMonoSingleton<LocManager>.GetInstance().GetText(locType);
             }
             if (text != null && text.Length > 0)
             {
@@ -104,7 +104,7 @@ namespace Game19
                 GetComponent<Text>().text = string.Empty;
             }
         }
-        public void SetLocType(s type)
+        public void SetLocType(LocType type)
         {
             locType = type;
             locID = (int)type;

@@ -52,7 +52,7 @@ namespace PointGame
         }
         private DominoProto.FixRoomTexasInfo GetRoomConfig()
         {
-            return JsonUtility.FromJson<DominoProto.FixRoomTexasInfo>(LMMonoSingleton<LobbyManager>.GetInstance().bjy().roomInfo.fixRoomPrivate);
+            return JsonUtility.FromJson<DominoProto.FixRoomTexasInfo>(LMMonoSingleton<LobbyManager>.GetInstance().GetRoomEnter().roomInfo.fixRoomPrivate);
         }
     }
 }

@@ -384,24 +384,24 @@ namespace PointGame
         //坐下
         private void OnSitdownClick()
         {
-            ClientProto.SC_CMD_ROOM_ENTER_body mRoomInfo = LMMonoSingleton<LobbyManager>.GetInstance().bjy();
+            ClientProto.SC_CMD_ROOM_ENTER_body mRoomInfo = LMMonoSingleton<LobbyManager>.GetInstance().GetRoomEnter();
             // The room limits are parsed from the room's JSON string on every click, so they
             // follow the room entry data at the time of the click.
             DominoProto.FixRoomTexasInfo mConfigInfo = JsonUtility.FromJson<DominoProto.FixRoomTexasInfo>(mRoomInfo.roomInfo.fixRoomPrivate);
             // A player may sit with exactly minGold coins; only a strictly smaller balance is
             // turned away. With minGold 1000, a balance of 999 shows the not-enough message and
             // stops here.
-            if (LMMonoSingleton<LoginManager>.GetInstance().bxj().coin < mConfigInfo.minGold)
+            if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < mConfigInfo.minGold)
             {
-                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().btv(l.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
+                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
                 return;
             }
             Debug.Log("坐下:" + mChairID);
-            LMMonoSingleton<SoundManager>.GetInstance().cbb(LMMonoSingleton<LocManager>.GetInstance().bun(bp.DOMINO_CLICK));
+            LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetSoundName(SoundKey.DOMINO_CLICK));
             // The buy-in page receives the whole current coin balance together with the room's min
             // and max, so the page can clamp its own range.
-            long resetCoin = LMMonoSingleton<LoginManager>.GetInstance().bxj().coin;
-            GameObject mView = mn.bax(mn.bac(), false);
+            long resetCoin = LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin;
+            GameObject mView = UIManager.ShowPage(UIManager.GetTakeCoinPageName(), false);
             if (mView != null)
             {
                 UITakeCoinPage takeCoin = mView.GetComponent<UITakeCoinPage>();
@@ -409,7 +409,7 @@ namespace PointGame
                 {
                     // The chair id and room id recorded by the last seat fill are passed on, so a
                     // seat that was never filled sends -1 as the chair.
-                    takeCoin.cef(resetCoin, mConfigInfo.minGold, mConfigInfo.maxGold, mRoomInfo.gameid, mRoomID, 1, mChairID, true);
+                    takeCoin.ShowTakeCoin(resetCoin, mConfigInfo.minGold, mConfigInfo.maxGold, mRoomInfo.gameid, mRoomID, 1, mChairID, true);
                 }
             };
             // The seat number comes from the object name. For "PlayerInfo_0 (3)", splitting on
@@ -577,7 +577,7 @@ namespace PointGame
                 // reveals it applies the same coin check.
                 mSitdownRootObj.gameObject.SetActive(true);
 
-                if(LMMonoSingleton<LoginManager>.GetInstance().bxj().coin < RootForPointGame.oll().omh() * 2)
+                if(LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.oll().omh() * 2)
                 {
                     mSitdownButton.enabled = true;
                 }
@@ -1271,7 +1271,7 @@ namespace PointGame
                 // omh().
                 mSitdownRootObj.gameObject.SetActive(true);
 
-                if (LMMonoSingleton<LoginManager>.GetInstance().bxj().coin < RootForPointGame.oll().omh() * 2)
+                if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.oll().omh() * 2)
                 {
                     mSitdownButton.enabled = true;
                 }
@@ -1426,26 +1426,26 @@ namespace PointGame
         }
         private void OnSitdownButtonClick()
         {
-            ClientProto.SC_CMD_ROOM_ENTER_body mRoomInfo = LMMonoSingleton<LobbyManager>.GetInstance().bjy();
+            ClientProto.SC_CMD_ROOM_ENTER_body mRoomInfo = LMMonoSingleton<LobbyManager>.GetInstance().GetRoomEnter();
             // The minimum and maximum buy-in come from the JSON stored in the room entry, and are
             // parsed again on each click.
             DominoProto.FixRoomTexasInfo mConfigInfo = JsonUtility.FromJson<DominoProto.FixRoomTexasInfo>(mRoomInfo.roomInfo.fixRoomPrivate);
             // Same strict comparison: a coin balance equal to minGold is allowed to sit.
-            if (LMMonoSingleton<LoginManager>.GetInstance().bxj().coin < mConfigInfo.minGold)
+            if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < mConfigInfo.minGold)
             {
-                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().btv(l.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
+                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
                 return;
             }
             Debug.Log("坐下:" + mChairID);
-            LMMonoSingleton<SoundManager>.GetInstance().cbb(LMMonoSingleton<LocManager>.GetInstance().bun(bp.DOMINO_CLICK));
-            long resetCoin = LMMonoSingleton<LoginManager>.GetInstance().bxj().coin;
-            GameObject mView = mn.bax(mn.bac(), false);
+            LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetSoundName(SoundKey.DOMINO_CLICK));
+            long resetCoin = LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin;
+            GameObject mView = UIManager.ShowPage(UIManager.GetTakeCoinPageName(), false);
             if (mView != null)
             {
                 UITakeCoinPage takeCoin = mView.GetComponent<UITakeCoinPage>();
                 if (takeCoin != null)
                 {
-                    takeCoin.cef(resetCoin, mConfigInfo.minGold, mConfigInfo.maxGold, mRoomInfo.gameid, mRoomID, 1, mChairID, true);
+                    takeCoin.ShowTakeCoin(resetCoin, mConfigInfo.minGold, mConfigInfo.maxGold, mRoomInfo.gameid, mRoomID, 1, mChairID, true);
                 }
             };
             // Same name parsing as the other sit-down handler: "PlayerInfo_0 (3)" gives 3, and a
@@ -1745,7 +1745,7 @@ namespace PointGame
 
         private void OnInviteClick()
         {
-            LMMonoSingleton<SoundManager>.GetInstance().cbb(LMMonoSingleton<LocManager>.GetInstance().bun(bp.DOMINO_CLICK));
+            LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetSoundName(SoundKey.DOMINO_CLICK));
             Debug.Log("邀请好友");
         }
 
@@ -1764,7 +1764,7 @@ namespace PointGame
         }
         private void OnInviteButtonClick()
         {
-            LMMonoSingleton<SoundManager>.GetInstance().cbb(LMMonoSingleton<LocManager>.GetInstance().bun(bp.DOMINO_CLICK));
+            LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetSoundName(SoundKey.DOMINO_CLICK));
             Debug.Log("邀请好友");
         }
         internal void bnvx(int index)

@@ -13,7 +13,7 @@ public class LobbyManager : MonoBehaviour
         mRoomEnter = body;
     }
 
-    public SC_CMD_ROOM_ENTER_body bjy()
+    public SC_CMD_ROOM_ENTER_body GetRoomEnter()
     {
         return mRoomEnter;
     }

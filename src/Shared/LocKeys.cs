@@ -1,14 +1,14 @@
 /// <summary>
 /// Keys of Resources/Loc.txt: loc ids of the labels.
 /// </summary>
-public enum s
+public enum LocType
 {
 }
 
 /// <summary>
 /// Keys of Resources/Loc.txt: texts of the game's messages.
 /// </summary>
-public enum l
+public enum MessageKey
 {
     KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH,
 }
@@ -16,7 +16,7 @@ public enum l
 /// <summary>
 /// Keys of Resources/Loc.txt: names of the game's sounds.
 /// </summary>
-public enum bp
+public enum SoundKey
 {
     DOMINO_CLICK,
 }

@@ -24,17 +24,17 @@ public class LocManager : MonoBehaviour
         }
     }
 
-    public string bui(s key)
+    public string GetText(LocType key)
     {
         return Find(key);
     }
 
-    public string btv(l key)
+    public string GetMessage(MessageKey key)
     {
         return Find(key);
     }
 
-    public string bun(bp key)
+    public string GetSoundName(SoundKey key)
     {
         return Find(key);
     }

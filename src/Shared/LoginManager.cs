@@ -13,7 +13,7 @@ public class LoginManager : MonoBehaviour
         mUserInfo = info;
     }
 
-    public UserInfo bxj()
+    public UserInfo GetUserInfo()
     {
         return mUserInfo;
     }

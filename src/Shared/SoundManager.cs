@@ -13,7 +13,7 @@ public class SoundManager : MonoBehaviour
         mAudioSource = gameObject.AddComponent<AudioSource>();
     }
 
-    public void cbb(string name)
+    public void PlaySound(string name)
     {
         AudioClip clip = Resources.Load<AudioClip>(SOUND_PATH + name);
         if (clip == null)

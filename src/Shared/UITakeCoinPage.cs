@@ -19,7 +19,7 @@ public class UITakeCoinPage : MonoBehaviour
     /// <summary>
     /// mode and flag are kept as the caller gives them; this page reads neither.
     /// </summary>
-    public void cef(long coin, long min, long max, int gameId, string roomId, int mode, int chairId, bool flag)
+    public void ShowTakeCoin(long coin, long min, long max, int gameId, string roomId, int mode, int chairId, bool flag)
     {
         mGameId = gameId;
         mRoomId = roomId;

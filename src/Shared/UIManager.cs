@@ -3,14 +3,14 @@ using UnityEngine;
 /// <summary>
 /// Opens the UI pages, each a child of the UI root named after the page.
 /// </summary>
-public static class mn
+public static class UIManager
 {
     private const string UI_ROOT = "UIRoot";
 
     /// <summary>
     /// The take-coin (buy-in) page.
     /// </summary>
-    public static string bac()
+    public static string GetTakeCoinPageName()
     {
         return "UITakeCoinPage";
     }
@@ -19,7 +19,7 @@ public static class mn
     /// Shows the page of that name and returns it, or null when there is none. The one caller
     /// passes false as flag; nothing here reads it.
     /// </summary>
-    public static GameObject bax(string name, bool flag)
+    public static GameObject ShowPage(string name, bool flag)
     {
         GameObject root = GameObject.Find(UI_ROOT);
         Transform page = root == null ? null : root.transform.Find(name);
