@@ -25,28 +25,28 @@ namespace PointGame
         {
             sInstance = this;
         }
-        public static RootForPointGame oll()
+        public static RootForPointGame GetInstance()
         {
             return sInstance;
         }
-        public void ooj(string text)
+        public void ShowTip(string text)
         {
             mTipText.text = text;
             mTipText.gameObject.SetActive(true);
         }
-        public int olj()
+        public int GetSeatCount()
         {
             return GetRoomConfig().seatCount;
         }
-        public Transform olp(int index)
+        public Transform GetFivePosition(int index)
         {
             return mFivePositions[index];
         }
-        public Transform olq(int index)
+        public Transform GetSevenPosition(int index)
         {
             return mSevenPositions[index];
         }
-        public long omh()
+        public long GetBaseBet()
         {
             return GetRoomConfig().baseBet;
         }

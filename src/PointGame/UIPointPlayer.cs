@@ -184,7 +184,7 @@ namespace PointGame
             UIPointSendCardAnimation player = oge();
             if (player != null)
             {
-                player.odd();
+                player.Play();
             }
         }
         public int ofz()
@@ -393,7 +393,7 @@ namespace PointGame
             // stops here.
             if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < mConfigInfo.minGold)
             {
-                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
+                RootForPointGame.GetInstance().ShowTip(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
                 return;
             }
             Debug.Log("坐下:" + mChairID);
@@ -416,9 +416,9 @@ namespace PointGame
             // spaces gives "(3)", and stripping the parentheses leaves 3. The name must contain a
             // space, or indexing [1] throws. TryParse writes straight into mCurSitNum and sets it
             // to 0 when parsing fails.
-            if (int.TryParse(this.gameObject.name.Split(' ')[1].Replace("(", string.Empty).Replace(")",string.Empty), out RootForPointGame.oll().mCurSitNum)) 
+            if (int.TryParse(this.gameObject.name.Split(' ')[1].Replace("(", string.Empty).Replace(")",string.Empty), out RootForPointGame.GetInstance().mCurSitNum)) 
             {
-                print("cur Click is " + RootForPointGame.oll().mCurSitNum);
+                print("cur Click is " + RootForPointGame.GetInstance().mCurSitNum);
             }
         }
         public void ofm(long coin)
@@ -577,7 +577,7 @@ namespace PointGame
                 // reveals it applies the same coin check.
                 mSitdownRootObj.gameObject.SetActive(true);
 
-                if(LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.oll().omh() * 2)
+                if(LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.GetInstance().GetBaseBet() * 2)
                 {
                     mSitdownButton.enabled = true;
                 }
@@ -706,7 +706,7 @@ namespace PointGame
             UIPointSendCardAnimation player = oge();
             if (player != null)
             {
-                player.odc();
+                player.Clear();
             }
         }
         public void bnul()
@@ -733,7 +733,7 @@ namespace PointGame
         public void bnvp(bool show, string text, Sprite[] sprites)
         {
             // mTalk must be assigned; there is no null check.
-            mTalk.oks(show, text, sprites);
+            mTalk.Show(show, text, sprites);
         }
         public void bntu(DominoProto.hisMemberInfo info, bool isSelf, bool animate = true)
         {
@@ -773,7 +773,7 @@ namespace PointGame
             UIPointSendCardAnimation player = oge();
             if (player != null)
             {
-                player.odd();
+                player.Play();
             }
         }
         public void ogm(UIPointPlayerChip.enStartup startup)
@@ -1043,14 +1043,14 @@ namespace PointGame
         }
         public void ogu(bool show, string text, Sprite[] sprites)
         {
-            mTalk.oks(show, text, sprites);
+            mTalk.Show(show, text, sprites);
         }
         public void ogk()
         {
             UIPointSendCardAnimation player = oge();
             if (player != null)
             {
-                player.odc();
+                player.Clear();
             }
         }
         public void oga(long coin, bool animate = false)
@@ -1082,7 +1082,7 @@ namespace PointGame
         {
             // A roomCount of -1 means the count is taken from the room. Only 5 and 7 have layouts;
             // any other value logs an error and leaves the seat where it is.
-            mCurRoomCount = roomCount == -1 ? RootForPointGame.oll().olj() : roomCount;
+            mCurRoomCount = roomCount == -1 ? RootForPointGame.GetInstance().GetSeatCount() : roomCount;
             mCurPosition = position;
             switch (mCurRoomCount)
             {
@@ -1097,7 +1097,7 @@ namespace PointGame
                     {
                         // A position of -1 uses the seat's own anchor; any other value takes the
                         // table's indexed position for that layout.
-                        transform.position = position == -1 ? playerFivePosition.position : RootForPointGame.oll().olp(position).transform.position;
+                        transform.position = position == -1 ? playerFivePosition.position : RootForPointGame.GetInstance().GetFivePosition(position).transform.position;
                     }
                     break;
                 case 7:
@@ -1107,7 +1107,7 @@ namespace PointGame
                     }
                     else
                     {
-                        transform.position = position == -1 ? playerSevenPosition.position : RootForPointGame.oll().olq(position).transform.position;
+                        transform.position = position == -1 ? playerSevenPosition.position : RootForPointGame.GetInstance().GetSevenPosition(position).transform.position;
                     }
                     break;
                 default:
@@ -1268,10 +1268,10 @@ namespace PointGame
             if (mSitdownRootObj != null)
             {
                 // Activates the sit-down root and then applies the coin comparison against twice
-                // omh().
+                // GetBaseBet().
                 mSitdownRootObj.gameObject.SetActive(true);
 
-                if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.oll().omh() * 2)
+                if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < RootForPointGame.GetInstance().GetBaseBet() * 2)
                 {
                     mSitdownButton.enabled = true;
                 }
@@ -1433,7 +1433,7 @@ namespace PointGame
             // Same strict comparison: a coin balance equal to minGold is allowed to sit.
             if (LMMonoSingleton<LoginManager>.GetInstance().GetUserInfo().coin < mConfigInfo.minGold)
             {
-                RootForPointGame.oll().ooj(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
+                RootForPointGame.GetInstance().ShowTip(LMMonoSingleton<LocManager>.GetInstance().GetMessage(MessageKey.KEY_GAME5_SITDOWN_MONEY_NOT_ENOUGH));
                 return;
             }
             Debug.Log("坐下:" + mChairID);
@@ -1450,9 +1450,9 @@ namespace PointGame
             };
             // Same name parsing as the other sit-down handler: "PlayerInfo_0 (3)" gives 3, and a
             // failed parse leaves mCurSitNum at 0.
-            if (int.TryParse(this.gameObject.name.Split(' ')[1].Replace("(", string.Empty).Replace(")", string.Empty), out RootForPointGame.oll().mCurSitNum))
+            if (int.TryParse(this.gameObject.name.Split(' ')[1].Replace("(", string.Empty).Replace(")", string.Empty), out RootForPointGame.GetInstance().mCurSitNum))
             {
-                print("cur Click is " + RootForPointGame.oll().mCurSitNum);
+                print("cur Click is " + RootForPointGame.GetInstance().mCurSitNum);
             }
         }
         /// <summary>
@@ -1675,7 +1675,7 @@ namespace PointGame
         public void ofc(int position = -1, int roomCount = -1)
         {
             // -1 falls back to the room's seat count; 5 and 7 are the only handled layouts.
-            mCurRoomCount = roomCount == -1 ? RootForPointGame.oll().olj() : roomCount;
+            mCurRoomCount = roomCount == -1 ? RootForPointGame.GetInstance().GetSeatCount() : roomCount;
             mCurPosition = position;
             switch (mCurRoomCount)
             {
@@ -1687,7 +1687,7 @@ namespace PointGame
                     }
                     else
                     {
-                        transform.position = position == -1 ? playerFivePosition.position : RootForPointGame.oll().olp(position).transform.position;
+                        transform.position = position == -1 ? playerFivePosition.position : RootForPointGame.GetInstance().GetFivePosition(position).transform.position;
                     }
                     break;
                 case 7:
@@ -1697,7 +1697,7 @@ namespace PointGame
                     }
                     else
                     {
-                        transform.position = position == -1 ? playerSevenPosition.position : RootForPointGame.oll().olq(position).transform.position;
+                        transform.position = position == -1 ? playerSevenPosition.position : RootForPointGame.GetInstance().GetSevenPosition(position).transform.position;
                     }
                     break;
                 default:

@@ -17,14 +17,14 @@ namespace PointGame
         private Tweener mTween;
         private const float SEND_TIME = 0.4f;
 
-        public void odd()
+        public void Play()
         {
-            odc();
+            Clear();
             mCardObj.transform.position = mDealerPos.position;
             mCardObj.SetActive(true);
             mTween = mCardObj.transform.DOMove(mHandPos.position, SEND_TIME).OnComplete(() => mCardObj.SetActive(false));
         }
-        public void odc()
+        public void Clear()
         {
             if (mTween != null)
             {

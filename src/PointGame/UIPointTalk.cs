@@ -13,7 +13,7 @@ namespace PointGame
         [SerializeField]
         private Image[] mFaceImgs;
 
-        public void oks(bool show, string text, Sprite[] sprites)
+        public void Show(bool show, string text, Sprite[] sprites)
         {
             gameObject.SetActive(show);
             if (!show)
