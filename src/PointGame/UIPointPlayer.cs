@@ -98,14 +98,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojm(first, second);
+                    mUIGame4PlayerPokerGame.SetCards(first, second);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojm(first, second);
+                    mUIGame4PlayerPokerWatch.SetCards(first, second);
                 }
             }
         }
@@ -115,14 +115,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojm(first, second);
+                    mUIGame4PlayerPokerGame.SetCards(first, second);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojm(first, second);
+                    mUIGame4PlayerPokerWatch.SetCards(first, second);
                 }
             }
         }
@@ -132,14 +132,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.oin(coin, mIsPlaying, animate);
+                    mUIGame4PlayerPokerGame.SetCoin(coin, mIsPlaying, animate);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.oin(coin, mIsPlaying, animate);
+                    mUIGame4PlayerPokerWatch.SetCoin(coin, mIsPlaying, animate);
                 }
             }
         }
@@ -234,14 +234,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojo();
+                    mUIGame4PlayerPokerGame.ShowTurn();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojo();
+                    mUIGame4PlayerPokerWatch.ShowTurn();
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace PointGame
                     if (mUIGame4PlayerPokerGame != null)
                     {
                         mUIGame4PlayerPokerGame.gameObject.SetActive(true);
-                        mUIGame4PlayerPokerGame.oiq(member);                      
+                        mUIGame4PlayerPokerGame.ShowMember(member);                      
                         // A freshly seated player in game mode starts as not folded. Watch mode
                         // leaves the fold flag untouched.
                         oew(false);
@@ -301,7 +301,7 @@ namespace PointGame
                     if (mUIGame4PlayerPokerWatch != null)
                     {
                         mUIGame4PlayerPokerWatch.gameObject.SetActive(true);
-                        mUIGame4PlayerPokerWatch.oiq(member);
+                        mUIGame4PlayerPokerWatch.ShowMember(member);
                     }
                 }
             }
@@ -345,14 +345,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojx();
+                    mUIGame4PlayerPokerGame.HideTurn();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojx();
+                    mUIGame4PlayerPokerWatch.HideTurn();
                 }
             }
         }
@@ -467,7 +467,7 @@ namespace PointGame
                     if (mUIGame4PlayerPokerGame != null)
                     {
                         mUIGame4PlayerPokerGame.gameObject.SetActive(true);
-                        mUIGame4PlayerPokerGame.oiq(member);
+                        mUIGame4PlayerPokerGame.ShowMember(member);
                         // The fold flag is reset only in the game-mode branch.
                         oew(false);
                     }
@@ -479,7 +479,7 @@ namespace PointGame
                     if (mUIGame4PlayerPokerWatch != null)
                     {
                         mUIGame4PlayerPokerWatch.gameObject.SetActive(true);
-                        mUIGame4PlayerPokerWatch.oiq(member);
+                        mUIGame4PlayerPokerWatch.ShowMember(member);
                     }
                 }
             }
@@ -620,14 +620,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojq(state, mTurnAllChip, animate);
+                    mUIGame4PlayerPokerGame.ShowBet(state, mTurnAllChip, animate);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojq(state, mTurnAllChip, animate);
+                    mUIGame4PlayerPokerWatch.ShowBet(state, mTurnAllChip, animate);
                 }
             }
         }
@@ -674,7 +674,7 @@ namespace PointGame
             // active.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && oex())//自己
             {                
-                mUIGame4PlayerPokerGame.oiu();
+                mUIGame4PlayerPokerGame.OpenSelfCards();
             }
         }
         public void ofi()
@@ -690,14 +690,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojo();
+                    mUIGame4PlayerPokerGame.ShowTurn();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojo();
+                    mUIGame4PlayerPokerWatch.ShowTurn();
                 }
             }
         }
@@ -755,7 +755,7 @@ namespace PointGame
                     mInviteRootObj.gameObject.SetActive(false);
                 if (mSitdownRootObj != null)
                     mSitdownRootObj.gameObject.SetActive(false);
-                mUIGame4PlayerPokerGame.oip(info, isSelf, animate);
+                mUIGame4PlayerPokerGame.ShowHistory(info, isSelf, animate);
             }
             else
             {
@@ -765,7 +765,7 @@ namespace PointGame
                     mInviteRootObj.gameObject.SetActive(true);
                 if (mSitdownRootObj != null)
                     mSitdownRootObj.gameObject.SetActive(false);
-                mUIGame4PlayerPokerGame.oio();
+                mUIGame4PlayerPokerGame.ClearHistory();
             }
         }
         public void ogl()
@@ -791,14 +791,14 @@ namespace PointGame
                 if (mUIGame4PlayerPokerGame != null)
                 {
                     // Returns 0 when the current mode's view is absent.
-                    return mUIGame4PlayerPokerGame.oiz();
+                    return mUIGame4PlayerPokerGame.GetCoin();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    return mUIGame4PlayerPokerWatch.oiz();
+                    return mUIGame4PlayerPokerWatch.GetCoin();
                 }
             }
             return 0;
@@ -933,14 +933,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.oiy(show);
+                    mUIGame4PlayerPokerGame.ShowHand(show);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.oiy(show);
+                    mUIGame4PlayerPokerWatch.ShowHand(show);
                 }
             }
         }
@@ -950,14 +950,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojx();
+                    mUIGame4PlayerPokerGame.HideTurn();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojx();
+                    mUIGame4PlayerPokerWatch.HideTurn();
                 }
             }
         }
@@ -967,7 +967,7 @@ namespace PointGame
             // are never acted on.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && oex())//自己
             {
-                mUIGame4PlayerPokerGame.oiu();
+                mUIGame4PlayerPokerGame.OpenSelfCards();
             }
         }
         /// <summary>
@@ -1059,14 +1059,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.oin(coin, mIsPlaying, animate);
+                    mUIGame4PlayerPokerGame.SetCoin(coin, mIsPlaying, animate);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.oin(coin, mIsPlaying, animate);
+                    mUIGame4PlayerPokerWatch.SetCoin(coin, mIsPlaying, animate);
                 }
             }
         }
@@ -1143,7 +1143,7 @@ namespace PointGame
             // views.
             if (mUIGame4PlayerPokerGame != mUIGame4PlayerPokerWatch && mMode == enPlayerMode.enPlayerMode_Game)//显示赢的那张牌
             {
-                mUIGame4PlayerPokerGame.ojb(card, delay);
+                mUIGame4PlayerPokerGame.ShowWinCard(card, delay);
             }
         }
         public void bnub(long turnJetton)
@@ -1198,14 +1198,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.ojq(state, mTurnAllChip, animate);
+                    mUIGame4PlayerPokerGame.ShowBet(state, mTurnAllChip, animate);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.ojq(state, mTurnAllChip, animate);
+                    mUIGame4PlayerPokerWatch.ShowBet(state, mTurnAllChip, animate);
                 }
             }
         }
@@ -1317,7 +1317,7 @@ namespace PointGame
                 mUIGame4PlayerPokerGame.gameObject.SetActive(true);
             }
             // An occupied record shows the cards; an empty one shows invite and clears the view
-            // through oio().
+            // through ClearHistory().
             if (info.bIsSet)
             {
                 if (mPokerRootObj != null)
@@ -1326,7 +1326,7 @@ namespace PointGame
                     mInviteRootObj.gameObject.SetActive(false);
                 if (mSitdownRootObj != null)
                     mSitdownRootObj.gameObject.SetActive(false);
-                mUIGame4PlayerPokerGame.oip(info, isSelf, animate);
+                mUIGame4PlayerPokerGame.ShowHistory(info, isSelf, animate);
             }
             else
             {
@@ -1336,7 +1336,7 @@ namespace PointGame
                     mInviteRootObj.gameObject.SetActive(true);
                 if (mSitdownRootObj != null)
                     mSitdownRootObj.gameObject.SetActive(false);
-                mUIGame4PlayerPokerGame.oio();
+                mUIGame4PlayerPokerGame.ClearHistory();
             }
         }
         public void bnus(int state)
@@ -1408,14 +1408,14 @@ namespace PointGame
                 if (mUIGame4PlayerPokerGame != null)
                 {
                     // Falls back to 0 if no view is available for the mode.
-                    return mUIGame4PlayerPokerGame.oiz();
+                    return mUIGame4PlayerPokerGame.GetCoin();
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    return mUIGame4PlayerPokerWatch.oiz();
+                    return mUIGame4PlayerPokerWatch.GetCoin();
                 }
             }
             return 0;
@@ -1488,14 +1488,14 @@ namespace PointGame
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
-                    mUIGame4PlayerPokerGame.oiy(show);
+                    mUIGame4PlayerPokerGame.ShowHand(show);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    mUIGame4PlayerPokerWatch.oiy(show);
+                    mUIGame4PlayerPokerWatch.ShowHand(show);
                 }
             }
         }
@@ -1527,7 +1527,7 @@ namespace PointGame
             // Shown only for a seat with separate views in game mode.
             if (mUIGame4PlayerPokerGame != mUIGame4PlayerPokerWatch && mMode == enPlayerMode.enPlayerMode_Game)//显示赢的那张牌
             {
-                mUIGame4PlayerPokerGame.ojb(card, delay);
+                mUIGame4PlayerPokerGame.ShowWinCard(card, delay);
             }
         }
         public void bnua()
@@ -1755,11 +1755,11 @@ namespace PointGame
             // fallback and is always told it is not the local player.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerGame.okc(oex(), index);
+                mUIGame4PlayerPokerGame.OpenCard(oex(), index);
             }
             else if (mUIGame4PlayerPokerWatch != null && mUIGame4PlayerPokerWatch.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerWatch.okc(false, index);
+                mUIGame4PlayerPokerWatch.OpenCard(false, index);
             }
         }
         private void OnInviteButtonClick()
@@ -1773,11 +1773,11 @@ namespace PointGame
             // self.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerGame.okc(oex(), index);
+                mUIGame4PlayerPokerGame.OpenCard(oex(), index);
             }
             else if (mUIGame4PlayerPokerWatch != null && mUIGame4PlayerPokerWatch.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerWatch.okc(false, index);
+                mUIGame4PlayerPokerWatch.OpenCard(false, index);
             }
         }
     }

@@ -55,16 +55,16 @@ namespace PointGame
         private const float CHIP_MOVE_TIME = 0.3f;
         private static readonly Vector3 SEVEN_SEAT_SCALE = new Vector3(0.85f, 0.85f, 1f);
 
-        public void oiq(RoomMember member)
+        public void ShowMember(RoomMember member)
         {
             mNameText.text = member.name;
         }
-        public void oin(long coin, bool playing, bool animate)
+        public void SetCoin(long coin, bool playing, bool animate)
         {
             mCoin = coin;
             mCoinText.text = coin.ToString();
         }
-        public long oiz()
+        public long GetCoin()
         {
             return mCoin;
         }
@@ -72,7 +72,7 @@ namespace PointGame
         {
             ShowText(mWinText, "+" + coin);
         }
-        public void ojq(enumJettonState state, long total, bool animate)
+        public void ShowBet(enumJettonState state, long total, bool animate)
         {
             mBetText.text = total.ToString();
             mBetStateImg.sprite = mBetStateSprites[(int)state];
@@ -108,7 +108,7 @@ namespace PointGame
         /// <summary>
         /// The two cards dealt, face down.
         /// </summary>
-        public void ojm(int first, int second)
+        public void SetCards(int first, int second)
         {
             mCards[0] = first;
             mCards[1] = second;
@@ -116,52 +116,52 @@ namespace PointGame
             ShowCard(0, false);
             ShowCard(1, false);
         }
-        public void oiu()
+        public void OpenSelfCards()
         {
             ShowCard(0, true);
             ShowCard(1, true);
         }
-        public void okc(bool isSelf, int index)
+        public void OpenCard(bool isSelf, int index)
         {
             ShowCard(index, true);
         }
-        public void oiy(bool show)
+        public void ShowHand(bool show)
         {
             mHandObj.SetActive(show);
         }
         /// <summary>
         /// Shows the winning card after delay seconds, or at once for a negative delay.
         /// </summary>
-        public void ojb(string card, float delay)
+        public void ShowWinCard(string card, float delay)
         {
             if (delay < 0)
             {
                 ShowText(mWinCardText, card);
                 return;
             }
-            mWinCardCor = StartCoroutine(ShowWinCard(card, delay));
+            mWinCardCor = StartCoroutine(ShowWinCardLater(card, delay));
         }
-        private IEnumerator ShowWinCard(string card, float delay)
+        private IEnumerator ShowWinCardLater(string card, float delay)
         {
             yield return new WaitForSeconds(delay);
             ShowText(mWinCardText, card);
         }
         public void ojy(DominoProto.CmpPlayer player, int[] cards)
         {
-            ShowHand(cards);
+            ShowHandCards(cards);
             ShowText(mPointText, player.point.ToString());
         }
         public void ojt(DominoProto.PotCmpRes result)
         {
             ShowText(mResultText, result.winGold.ToString());
         }
-        public void oip(DominoProto.hisMemberInfo info, bool isSelf, bool animate)
+        public void ShowHistory(DominoProto.hisMemberInfo info, bool isSelf, bool animate)
         {
             mNameText.text = info.name;
-            ShowHand(info.cards);
+            ShowHandCards(info.cards);
             ShowText(mWinText, info.winGold.ToString());
         }
-        public void oio()
+        public void ClearHistory()
         {
             oju();
             oim();
@@ -175,11 +175,11 @@ namespace PointGame
             transform.localScale = roomCount == 7 ? SEVEN_SEAT_SCALE : Vector3.one;
             mHandObj.SetActive(playing);
         }
-        public void ojo()
+        public void ShowTurn()
         {
             mTurnObj.SetActive(true);
         }
-        public void ojx()
+        public void HideTurn()
         {
             mTurnObj.SetActive(false);
         }
@@ -213,11 +213,11 @@ namespace PointGame
         {
             return mSendCardAnimation;
         }
-        private void ShowHand(int[] cards)
+        private void ShowHandCards(int[] cards)
         {
             cards.CopyTo(mCards, 0);
             mHandObj.SetActive(true);
-            oiu();
+            OpenSelfCards();
         }
         private void ShowCard(int index, bool faceUp)
         {
