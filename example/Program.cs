@@ -118,16 +118,16 @@ public static class Program
         var seat = Scenes.PointSeatAt(scene, "PlayerInfo_0 (3)", 3);
         EngineHost.Frame();
 
-        self.Player.bnuj(new RoomMember { id = "u1", name = "Ann" }, 0, "room-1");
-        Show("member in game mode", "name " + self.Game.Name.text + ", game view " + self.Game.Poker.gameObject.activeSelf + ", watch view " + self.Watch.Poker.gameObject.activeSelf + ", local seat " + self.Player.oex());
-        seat.Player.bnug(enPlayerMode.enPlayerMode_Watch, true);
-        seat.Player.bnuj(new RoomMember { id = "u2", name = "Bob" }, 3, "room-1");
+        self.Player.ApplyMember(new RoomMember { id = "u1", name = "Ann" }, 0, "room-1");
+        Show("member in game mode", "name " + self.Game.Name.text + ", game view " + self.Game.Poker.gameObject.activeSelf + ", watch view " + self.Watch.Poker.gameObject.activeSelf + ", local seat " + self.Player.IsSelf());
+        seat.Player.ApplyMode(enPlayerMode.enPlayerMode_Watch, true);
+        seat.Player.ApplyMember(new RoomMember { id = "u2", name = "Bob" }, 3, "room-1");
         Show("member in watch mode", "name " + seat.Watch.Name.text + ", game view " + seat.Game.Poker.gameObject.activeSelf + ", watch view " + seat.Watch.Poker.gameObject.activeSelf);
-        seat.Player.bnuj(null, 3, "room-1");
+        seat.Player.ApplyMember(null, 3, "room-1");
         Show("empty chair, watch mode", "poker " + seat.PokerRoot.activeSelf + ", invite " + seat.InviteRoot.activeSelf + ", sit-down " + seat.SitdownRoot.activeSelf);
-        self.Player.ofo(null, 0, "room-1");
+        self.Player.SetMember(null, 0, "room-1");
         Show("empty chair, game mode", "poker " + self.PokerRoot.activeSelf + ", invite " + self.InviteRoot.activeSelf + ", sit-down " + self.SitdownRoot.activeSelf);
-        self.Player.bnuj(new RoomMember { id = "u1", name = "Ann" }, 0, "room-1");
+        self.Player.ApplyMember(new RoomMember { id = "u1", name = "Ann" }, 0, "room-1");
 
         Console.WriteLine("  sit-down click with 800 coins, room minimum 1000:");
         EngineHost.Click(seat.Sitdown);
@@ -139,75 +139,75 @@ public static class Program
         Console.WriteLine("  invite click:");
         EngineHost.Click(self.Invite);
 
-        self.Player.ogi((enumJettonState)1, 100);
-        self.Player.bnvd((enumJettonState)2, 50);
-        Show("bets 100 then 50", "view shows " + self.Game.BetText.text + " as " + self.Game.BetState.sprite.name + ", turn total " + self.Player.bnut() + ", bet state " + self.Player.ofz());
-        self.Player.ofw(400);
-        Show("set to 400", self.Player.ofy());
-        self.Player.ofu();
-        self.Player.ofv();
-        Show("reset", self.Player.bnut() + ", bet state " + self.Player.bnuu());
+        self.Player.AddBet((enumJettonState)1, 100);
+        self.Player.AddTurnBet((enumJettonState)2, 50);
+        Show("bets 100 then 50", "view shows " + self.Game.BetText.text + " as " + self.Game.BetState.sprite.name + ", turn total " + self.Player.GetTurnAllChip() + ", bet state " + self.Player.GetBetState());
+        self.Player.SetTurnChip(400);
+        Show("set to 400", self.Player.GetTurnChip());
+        self.Player.ClearTurnChip();
+        self.Player.ClearBetState();
+        Show("reset", self.Player.GetTurnAllChip() + ", bet state " + self.Player.GetCurBetState());
 
-        self.Player.bnuv(2500);
-        self.Player.ofm(300);
-        Show("coins", "shown " + self.Game.Coin.text + ", read " + self.Player.ogg() + ", won " + self.Game.Win.text);
-        self.Player.bnul();
-        Show("fold", "mark " + self.Game.Fold.activeSelf + ", folded " + self.Player.bntm());
+        self.Player.ApplyCoin(2500);
+        self.Player.ShowWinCoin(300);
+        Show("coins", "shown " + self.Game.Coin.text + ", read " + self.Player.GetCoin() + ", won " + self.Game.Win.text);
+        self.Player.ApplyFoldMark();
+        Show("fold", "mark " + self.Game.Fold.activeSelf + ", folded " + self.Player.GetIsFold());
 
-        self.Player.bntx(-1, 5);
+        self.Player.ApplyPosition(-1, 5);
         Show("placed for 5 seats", self.Player.transform.position + ", view scale " + self.Game.Poker.transform.localScale);
-        self.Player.bntx(-1, 7);
+        self.Player.ApplyPosition(-1, 7);
         Show("placed for 7 seats", self.Player.transform.position + ", view scale " + self.Game.Poker.transform.localScale);
-        self.Player.bntx(4, 7);
+        self.Player.ApplyPosition(4, 7);
         Show("placed at the table's seven-seat anchor 4", self.Player.transform.position);
-        self.Player.bntx();
+        self.Player.ApplyPosition();
         Show("placed for the room's count", self.Player.transform.position);
 
-        self.Player.bnva(12, 27);
+        self.Player.ApplyCards(12, 27);
         Show("cards dealt", "faces '" + self.Game.Cards[0].text + "' '" + self.Game.Cards[1].text + "', backs " + self.Game.CardBacks[0].activeSelf);
-        self.Player.ogz();
+        self.Player.OpenSelfCards();
         Show("own cards", self.Game.Cards[0].text + " " + self.Game.Cards[1].text);
-        seat.Player.bnug(enPlayerMode.enPlayerMode_Game, true);
-        seat.Player.bnuj(new RoomMember { id = "u2", name = "Bob" }, 3, "room-1");
-        seat.Player.ogf(5, 9);
-        seat.Player.ohc(1);
+        seat.Player.ApplyMode(enPlayerMode.enPlayerMode_Game, true);
+        seat.Player.ApplyMember(new RoomMember { id = "u2", name = "Bob" }, 3, "room-1");
+        seat.Player.SetCards(5, 9);
+        seat.Player.OpenCard(1);
         Show("other seat, card 1 turned", "'" + seat.Game.Cards[0].text + "' '" + seat.Game.Cards[1].text + "'");
-        self.Player.ogx("27", 0.2f);
+        self.Player.ShowWinCard("27", 0.2f);
         Show("winning card in 0.2 s", self.Game.WinCard.gameObject.activeSelf);
         EngineHost.Frame();
         EngineHost.Frame();
         EngineHost.Frame();
         Show("three frames later", self.Game.WinCard.text);
-        seat.Player.bnvm(new DominoProto.CmpPlayer { point = 4 }, new[] { 5, 9 });
+        seat.Player.ApplyCmpHand(new DominoProto.CmpPlayer { point = 4 }, new[] { 5, 9 });
         Show("compared hand", seat.Game.Cards[0].text + " " + seat.Game.Cards[1].text + ", point " + seat.Game.Point.text);
-        seat.Player.bnvk(new DominoProto.PotCmpRes { winGold = 600 });
+        seat.Player.ApplyPotResult(new DominoProto.PotCmpRes { winGold = 600 });
         Show("pot result", seat.Game.Result.text);
-        seat.Player.bntu(new DominoProto.hisMemberInfo { bIsSet = true, name = "Bob", cards = new[] { 3, 8 }, winGold = 250 }, false);
+        seat.Player.ApplyHistory(new DominoProto.hisMemberInfo { bIsSet = true, name = "Bob", cards = new[] { 3, 8 }, winGold = 250 }, false);
         Show("history record", seat.Game.Name.text + " " + seat.Game.Cards[0].text + " " + seat.Game.Cards[1].text + " won " + seat.Game.Win.text);
 
-        self.Player.bnvg();
+        self.Player.StartSendCard();
         EngineHost.Frame();
         Show("deal animation, one frame in", "card at " + self.Game.DealCard.transform.position);
         for (int i = 0; i < 5; i++)
             EngineHost.Frame();
         Show("deal animation done", "card shown " + self.Game.DealCard.activeSelf);
-        self.Player.bnvp(true, "Hello!", null);
+        self.Player.ApplyTalk(true, "Hello!", null);
         Show("chat bubble", self.TalkText.text);
 
-        self.Player.ogi((enumJettonState)1, 100);
-        Tween move = self.Player.bnux(true, scene.Five[2]);
+        self.Player.AddBet((enumJettonState)1, 100);
+        Tween move = self.Player.MoveBetChips(true, scene.Five[2]);
         for (int i = 0; i < 4; i++)
             EngineHost.Frame();
         Show("bet chips moved to", self.Game.Bet.transform.position + (move == null ? "" : " by a tween"));
         Tween seatMove = self.Player.transform.DOMove(new Vector3(0f, 0f, 0f), 1f);
         seatMove.id = "Move0";
-        self.Player.off();
+        self.Player.KillMoveTweens();
         EngineHost.Frame();
         Show("seat-move tween Move0 killed, seat at", self.Player.transform.position);
 
-        self.Player.bnub(100);
-        Show("left the seat", "poker " + self.PokerRoot.activeSelf + ", invite " + self.InviteRoot.activeSelf + ", name '" + self.Game.Name.text + "', id '" + self.Player.ogv() + "'");
-        self.Player.bnui(true);
+        self.Player.StandUp(100);
+        Show("left the seat", "poker " + self.PokerRoot.activeSelf + ", invite " + self.InviteRoot.activeSelf + ", name '" + self.Game.Name.text + "', id '" + self.Player.GetID() + "'");
+        self.Player.SwapInviteSitdown(true);
         Show("invite swapped for sit-down", "invite " + self.InviteRoot.activeSelf + ", sit-down " + self.SitdownRoot.activeSelf);
     }
 }

@@ -84,7 +84,7 @@ namespace PointGame
         /// This replaces the running total rather than adding to it. Use it to resync with an
         /// authoritative value.
         /// </summary>
-        public void ofw(long chip)
+        public void SetTurnChip(long chip)
         {
             Debug.LogError("SetTurnChip：" + chip);
             mTurnAllChip = chip;
@@ -92,7 +92,7 @@ namespace PointGame
         public void bnvj()
         {
         }
-        public void bnva(int first, int second)
+        public void ApplyCards(int first, int second)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -109,7 +109,7 @@ namespace PointGame
                 }
             }
         }
-        public void ogf(int first, int second)
+        public void SetCards(int first, int second)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -126,7 +126,7 @@ namespace PointGame
                 }
             }
         }
-        public void bnuv(long coin, bool animate = false)
+        public void ApplyCoin(long coin, bool animate = false)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -143,11 +143,11 @@ namespace PointGame
                 }
             }
         }
-        public void ofu()
+        public void ClearTurnChip()
         {
             mTurnAllChip = 0;
         }
-        public void bnui(bool showSitdown)
+        public void SwapInviteSitdown(bool showSitdown)
         {
             // The swap happens only when invite is currently showing. If it is already hidden, the
             // call leaves both roots unchanged.
@@ -157,7 +157,7 @@ namespace PointGame
                 {
                     mInviteRootObj.gameObject.SetActive(false);
                     if (mSitdownRootObj != null)
-                        ofh();
+                        ShowSitdown();
                 }
             }
             else//坐下隐藏，邀请出现
@@ -171,23 +171,23 @@ namespace PointGame
                 }
             }
         }
-        public string ogw()
+        public string GetName()
         {
             return mName;
         }
         public void ogo()
         {
         }
-        public void bnvg()
+        public void StartSendCard()
         {
             // A missing view makes this call do nothing, because the helper returns null.
-            UIPointSendCardAnimation player = oge();
+            UIPointSendCardAnimation player = GetSendCardAnimation();
             if (player != null)
             {
                 player.Play();
             }
         }
-        public int ofz()
+        public int GetBetState()
         {
             return mBetState;
         }
@@ -196,7 +196,7 @@ namespace PointGame
         /// tween from the current mode's view, or null when that view is missing. Callers must
         /// handle a null tween.
         /// </summary>
-        public Tween bnux(bool show, Transform target, bool instant = false)
+        public Tween MoveBetChips(bool show, Transform target, bool instant = false)
         {
             if (show)
             {
@@ -228,7 +228,7 @@ namespace PointGame
             }
             return null;
         }
-        public void bnvi()
+        public void ShowTurnMark()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -248,7 +248,7 @@ namespace PointGame
         /// <summary>
         /// True when the seat has two separate views; false when one object serves both modes.
         /// </summary>
-        public bool bnvt()
+        public bool HasSeparateViews()
         {
             if (mUIGame4PlayerPokerWatch != mUIGame4PlayerPokerGame)
             {
@@ -256,17 +256,17 @@ namespace PointGame
             }
             return false;
         }
-        public bool oft()
+        public bool IsPlaying()
         {
             return mIsPlaying;
         }
-        public void bnuj(RoomMember member, int chairId, string roomId)
+        public void ApplyMember(RoomMember member, int chairId, string roomId)
         {
             mChairID = chairId;
             mRoomID = roomId;
             // The views are reset before the new member is applied, so cards, chips and coroutines
             // from the previous occupant do not carry over.
-            ofk();
+            ClearSeat();
             // A null member means the chair is empty. The seat then shows invite in game mode, or
             // sit-down in watch mode.
             if (member != null)
@@ -291,7 +291,7 @@ namespace PointGame
                         mUIGame4PlayerPokerGame.ShowMember(member);                      
                         // A freshly seated player in game mode starts as not folded. Watch mode
                         // leaves the fold flag untouched.
-                        oew(false);
+                        SetFold(false);
                     }
                 }
                 else if (mMode == enPlayerMode.enPlayerMode_Watch)
@@ -325,10 +325,10 @@ namespace PointGame
                 {
                     if (mInviteRootObj != null)
                         mInviteRootObj.gameObject.SetActive(false);
-                    // ofh() also activates the sit-down root, so the null check here only prevents
-                    // a call that would do nothing.
+                    // ShowSitdown() also activates the sit-down root, so the null check here only
+                    // prevents a call that would do nothing.
                     if (mSitdownRootObj != null)
-                        ofh();
+                        ShowSitdown();
                 }
             }
         }
@@ -339,7 +339,7 @@ namespace PointGame
             mTurnAllChip = 0;
             mIsPlaying = false;
         }
-        public void ogq()
+        public void HideTurn()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -356,7 +356,7 @@ namespace PointGame
                 }
             }
         }
-        public void bnuf()
+        public void ResetSeat()
         {
             ofi();
             if (mUIGame4PlayerPokerGame != null)
@@ -374,10 +374,10 @@ namespace PointGame
             {
                 StopCoroutine(mPlayerMoveCor);
             }
-            // ogs() runs last, after the card views are reset, and clears both views.
-            ogs();
+            // ClearMember() runs last, after the card views are reset, and clears both views.
+            ClearMember();
         }
-        public long bnut()
+        public long GetTurnAllChip()
         {
             return mTurnAllChip;
         }
@@ -421,7 +421,7 @@ namespace PointGame
                 print("cur Click is " + RootForPointGame.GetInstance().mCurSitNum);
             }
         }
-        public void ofm(long coin)
+        public void ShowWinCoin(long coin)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -441,13 +441,13 @@ namespace PointGame
         public void ofd()
         {
         }
-        public void ofo(RoomMember member, int chairId, string roomId)
+        public void SetMember(RoomMember member, int chairId, string roomId)
         {
             mChairID = chairId;
             mRoomID = roomId;
             // The old seat state is cleared first, so the new member's data is not mixed with the
             // previous occupant's.
-            ofk();
+            ClearSeat();
             if (member != null)
             {
                 mID = member.id;
@@ -469,7 +469,7 @@ namespace PointGame
                         mUIGame4PlayerPokerGame.gameObject.SetActive(true);
                         mUIGame4PlayerPokerGame.ShowMember(member);
                         // The fold flag is reset only in the game-mode branch.
-                        oew(false);
+                        SetFold(false);
                     }
                 }
                 else if (mMode == enPlayerMode.enPlayerMode_Watch)
@@ -504,11 +504,11 @@ namespace PointGame
                     if (mInviteRootObj != null)
                         mInviteRootObj.gameObject.SetActive(false);
                     if (mSitdownRootObj != null)
-                        ofh();
+                        ShowSitdown();
                 }
             }
         }
-        public void ofp(bool playing)
+        public void SetPlaying(bool playing)
         {
             mIsPlaying = playing;
         }
@@ -517,11 +517,11 @@ namespace PointGame
             yield return new WaitForSeconds(1f);
         }
         #region =============================================================================================
-        public void ofx(int state)
+        public void SetBetState(int state)
         {
             mBetState = state;
         }
-        public void bnug(enPlayerMode mode, bool active)
+        public void ApplyMode(enPlayerMode mode, bool active)
         {
             // Player identity, turn total and playing flag are cleared before the mode changes.
             // Chair id, bet state and fold flag are kept.
@@ -565,11 +565,11 @@ namespace PointGame
         }
         #endregion
 
-        public long ofy()
+        public long GetTurnChip()
         {
             return mTurnAllChip;
         }
-        public void ofh()
+        public void ShowSitdown()
         {
             if (mSitdownRootObj != null)
             {
@@ -590,7 +590,7 @@ namespace PointGame
         /// <summary>
         /// Returns null when no view exists for the current mode.
         /// </summary>
-        public Transform ofr()
+        public Transform GetBetPos()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -608,7 +608,7 @@ namespace PointGame
             }
             return null;
         }
-        public void ogi(enumJettonState state, long chip, bool animate = false)
+        public void AddBet(enumJettonState state, long chip, bool animate = false)
         {
             // The total accumulates across calls. Bets of 100 and then 50 make the view show 150,
             // not 50.
@@ -635,7 +635,7 @@ namespace PointGame
         /// Same contract: a hide touches both views and returns null, and a show returns the active
         /// view's tween or null.
         /// </summary>
-        public Tween ogc(bool show, Transform target, bool instant = false)
+        public Tween ShowBetChips(bool show, Transform target, bool instant = false)
         {
             if (show)
             {
@@ -668,11 +668,11 @@ namespace PointGame
             return null;
         }
         //我的牌
-        public void ogz()
+        public void OpenSelfCards()
         {
             // This runs only for the local player's own seat, in game mode, with the game view
             // active.
-            if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && oex())//自己
+            if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && IsSelf())//自己
             {                
                 mUIGame4PlayerPokerGame.OpenSelfCards();
             }
@@ -680,11 +680,11 @@ namespace PointGame
         public void ofi()
         {
         }
-        public void bntn(bool fold)
+        public void ApplyFold(bool fold)
         {
             isPlayerFold = fold;
         }
-        public void ogn()
+        public void ShowTurn()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -701,15 +701,15 @@ namespace PointGame
                 }
             }
         }
-        public void bnvf()
+        public void StopSendCard()
         {
-            UIPointSendCardAnimation player = oge();
+            UIPointSendCardAnimation player = GetSendCardAnimation();
             if (player != null)
             {
                 player.Clear();
             }
         }
-        public void bnul()
+        public void ApplyFoldMark()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -718,7 +718,7 @@ namespace PointGame
                     // The view is updated first and then the fold flag is set, both only when that
                     // view exists.
                     mUIGame4PlayerPokerGame.oiw(true);
-                    oew(true);
+                    SetFold(true);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
@@ -726,16 +726,16 @@ namespace PointGame
                 if (mUIGame4PlayerPokerWatch != null)
                 {
                     mUIGame4PlayerPokerWatch.oiw(true);
-                    oew(true);
+                    SetFold(true);
                 }
             }
         }
-        public void bnvp(bool show, string text, Sprite[] sprites)
+        public void ApplyTalk(bool show, string text, Sprite[] sprites)
         {
             // mTalk must be assigned; there is no null check.
             mTalk.Show(show, text, sprites);
         }
-        public void bntu(DominoProto.hisMemberInfo info, bool isSelf, bool animate = true)
+        public void ApplyHistory(DominoProto.hisMemberInfo info, bool isSelf, bool animate = true)
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
@@ -768,9 +768,9 @@ namespace PointGame
                 mUIGame4PlayerPokerGame.ClearHistory();
             }
         }
-        public void ogl()
+        public void PlaySendCard()
         {
-            UIPointSendCardAnimation player = oge();
+            UIPointSendCardAnimation player = GetSendCardAnimation();
             if (player != null)
             {
                 player.Play();
@@ -784,7 +784,7 @@ namespace PointGame
                 ogj(startup, true);
             }
         }
-        public long ogg()
+        public long GetCoin()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -807,7 +807,7 @@ namespace PointGame
         {
             mChairID = -1;
         }
-        public void bnvm(DominoProto.CmpPlayer player, int[] cards)
+        public void ApplyCmpHand(DominoProto.CmpPlayer player, int[] cards)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -828,7 +828,7 @@ namespace PointGame
         /// Returns null when the mode's view is missing; callers check for null before using the
         /// result.
         /// </summary>
-        public UIPointSendCardAnimation oge()
+        public UIPointSendCardAnimation GetSendCardAnimation()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -846,7 +846,7 @@ namespace PointGame
             }
             return null;
         }
-        public void off()
+        public void KillMoveTweens()
         {
             // DOTween.Kill by id stops every tween with that id, including tweens started by other
             // seats, not only this one.
@@ -858,7 +858,7 @@ namespace PointGame
             DOTween.Kill("Move6");
             DOTween.Kill("Move0");
         }
-        public void ogs()
+        public void ClearMember()
         {
             if (mUIGame4PlayerPokerGame != null)
             {
@@ -884,7 +884,7 @@ namespace PointGame
             mSitdownButton = null;
             mPlayerMoveCor = null;
         }
-        public void ogr(DominoProto.CmpPlayer player, int[] cards)
+        public void ShowCmpHand(DominoProto.CmpPlayer player, int[] cards)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -901,11 +901,11 @@ namespace PointGame
                 }
             }
         }
-        public void ofv()
+        public void ClearBetState()
         {
             mBetState = 0;
         }
-        public void bnue()
+        public void ClearResult()
         {
             if (mUIGame4PlayerPokerGame != null)
             {
@@ -916,18 +916,18 @@ namespace PointGame
                 mUIGame4PlayerPokerWatch.oil();
             }
         }
-        public bool bnuo()
+        public bool GetIsPlaying()
         {
             return mIsPlaying;
         }
-        public int bntp()
+        public int GetChair()
         {
             return mChairID;
         }
         public void bnty()
         {
         }
-        public void bnun(bool show)
+        public void SetHandActive(bool show)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -944,7 +944,7 @@ namespace PointGame
                 }
             }
         }
-        public void bnvl()
+        public void HideTurnMark()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -961,11 +961,11 @@ namespace PointGame
                 }
             }
         }
-        public void bnvu()
+        public void ShowSelfCards()
         {
             // This is limited to the local seat and an active game view, so other players' cards
             // are never acted on.
-            if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && oex())//自己
+            if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf && IsSelf())//自己
             {
                 mUIGame4PlayerPokerGame.OpenSelfCards();
             }
@@ -985,7 +985,7 @@ namespace PointGame
             mSitdownButton = null;
             mPlayerMoveCor = null;
         }
-        public bool bnto()
+        public bool IsLocalPlayer()
         {
             if (mMode != enPlayerMode.enPlayerMode_Game)
             {
@@ -999,7 +999,7 @@ namespace PointGame
             }
             return true;
         }
-        public void ofn(bool showSitdown)
+        public void SwitchInviteSitdown(bool showSitdown)
         {
             if (showSitdown)//邀请隐藏，坐下出现
             {
@@ -1009,7 +1009,7 @@ namespace PointGame
                 {
                     mInviteRootObj.gameObject.SetActive(false);
                     if (mSitdownRootObj != null)
-                        ofh();
+                        ShowSitdown();
                 }
             }
             else//坐下隐藏，邀请出现
@@ -1023,11 +1023,11 @@ namespace PointGame
                 }
             }
         }
-        public void oew(bool fold)
+        public void SetFold(bool fold)
         {
             isPlayerFold = fold;
         }
-        public bool oex()
+        public bool IsSelf()
         {
             if (mMode != enPlayerMode.enPlayerMode_Game)
             {
@@ -1041,19 +1041,19 @@ namespace PointGame
             }
             return true;
         }
-        public void ogu(bool show, string text, Sprite[] sprites)
+        public void ShowTalk(bool show, string text, Sprite[] sprites)
         {
             mTalk.Show(show, text, sprites);
         }
-        public void ogk()
+        public void ClearSendCard()
         {
-            UIPointSendCardAnimation player = oge();
+            UIPointSendCardAnimation player = GetSendCardAnimation();
             if (player != null)
             {
                 player.Clear();
             }
         }
-        public void oga(long coin, bool animate = false)
+        public void SetCoin(long coin, bool animate = false)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1070,7 +1070,7 @@ namespace PointGame
                 }
             }
         }
-        public string ogv()
+        public string GetID()
         {
             return mID;
         }
@@ -1078,7 +1078,7 @@ namespace PointGame
         {
             mChairID = -1;
         }
-        public void bntx(int position = -1, int roomCount = -1)
+        public void ApplyPosition(int position = -1, int roomCount = -1)
         {
             // A roomCount of -1 means the count is taken from the room. Only 5 and 7 have layouts;
             // any other value logs an error and leaves the seat where it is.
@@ -1137,7 +1137,7 @@ namespace PointGame
         {
             return false;
         }
-        public void ogx(string card, float delay = -1)
+        public void ShowWinCard(string card, float delay = -1)
         {
             // The winning card is shown only in game mode and only when the seat has separate
             // views.
@@ -1146,7 +1146,7 @@ namespace PointGame
                 mUIGame4PlayerPokerGame.ShowWinCard(card, delay);
             }
         }
-        public void bnub(long turnJetton)
+        public void StandUp(long turnJetton)
         {
             // Playing is cleared first, so anything that reads mIsPlaying during the teardown sees
             // the seat as idle.
@@ -1165,11 +1165,11 @@ namespace PointGame
                 if (mInviteRootObj != null)
                     mInviteRootObj.gameObject.SetActive(false);
                 if (mSitdownRootObj != null)
-                    ofh();
+                    ShowSitdown();
             }
             // The views are cleared before the player data, while mode and references are still
             // intact.
-            ogs();
+            ClearMember();
             ClearPlayerData();
             Debug.LogError("iTurnJetton:" + turnJetton);
             if (mUIGame4PlayerPokerWatch != null)
@@ -1187,7 +1187,7 @@ namespace PointGame
                 mUIGame4PlayerPokerWatch.gameObject.SetActive(false);
             }
         }
-        public void bnvd(enumJettonState state, long chip, bool animate = false)
+        public void AddTurnBet(enumJettonState state, long chip, bool animate = false)
         {
             // This is cumulative: the view always receives the new running total, never the single
             // chip amount.
@@ -1209,11 +1209,11 @@ namespace PointGame
                 }
             }
         }
-        public bool bntm()
+        public bool GetIsFold()
         {
             return isPlayerFold;
         }
-        public void ofq()
+        public void ShowFold()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1222,7 +1222,7 @@ namespace PointGame
                     // The fold flag follows the view update and is skipped when the view is
                     // missing.
                     mUIGame4PlayerPokerGame.oiw(true);
-                    oew(true);
+                    SetFold(true);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
@@ -1230,11 +1230,11 @@ namespace PointGame
                 if (mUIGame4PlayerPokerWatch != null)
                 {
                     mUIGame4PlayerPokerWatch.oiw(true);
-                    oew(true);
+                    SetFold(true);
                 }
             }
         }
-        public bool oev()
+        public bool IsFold()
         {
             return isPlayerFold;
         }
@@ -1245,7 +1245,7 @@ namespace PointGame
             mTurnAllChip = 0;
             mIsPlaying = false;
         }
-        public int oey()
+        public int GetChairID()
         {
             return mChairID;
         }
@@ -1263,7 +1263,7 @@ namespace PointGame
         {
             yield return new WaitForSeconds(1f);
         }
-        public void bnuc()
+        public void OpenSitdown()
         {
             if (mSitdownRootObj != null)
             {
@@ -1281,11 +1281,11 @@ namespace PointGame
                 }
             }
         }
-        public void bnuk(bool playing)
+        public void ApplyPlaying(bool playing)
         {
             mIsPlaying = playing;
         }
-        public Transform bnum()
+        public Transform GetBetPosition()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1306,7 +1306,7 @@ namespace PointGame
         public void bnud()
         {
         }
-        public void oez(DominoProto.hisMemberInfo info, bool isSelf, bool animate = true)
+        public void ShowHistory(DominoProto.hisMemberInfo info, bool isSelf, bool animate = true)
         {
             if (mUIGame4PlayerPokerWatch != null)
             {
@@ -1339,11 +1339,11 @@ namespace PointGame
                 mUIGame4PlayerPokerGame.ClearHistory();
             }
         }
-        public void bnus(int state)
+        public void ApplyBetState(int state)
         {
             mBetState = state;
         }
-        public void ofl(enPlayerMode mode, bool active)
+        public void SetMode(enPlayerMode mode, bool active)
         {
             // This clears the player data but keeps the chair id, bet state and fold flag; the
             // mode is then set and the object toggled.
@@ -1351,7 +1351,7 @@ namespace PointGame
             mMode = mode;
             gameObject.SetActive(active);
         }
-        public void bnvk(DominoProto.PotCmpRes result)
+        public void ApplyPotResult(DominoProto.PotCmpRes result)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1368,7 +1368,7 @@ namespace PointGame
                 }
             }
         }
-        public bool ogb()
+        public bool IsActivePlaying()
         {
             bool result = false;
             // This checks activeSelf, so a seat that is switched on but under an inactive parent
@@ -1379,7 +1379,7 @@ namespace PointGame
             }
             return result;
         }
-        public UIPointSendCardAnimation bnuz()
+        public UIPointSendCardAnimation GetSendCardAnim()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1397,11 +1397,11 @@ namespace PointGame
             }
             return null;
         }
-        public string bnvq()
+        public string GetPlayerID()
         {
             return mID;
         }
-        public long bnvb()
+        public long GetPlayerCoin()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1420,7 +1420,7 @@ namespace PointGame
             }
             return 0;
         }
-        public void bnuq()
+        public void ResetBetState()
         {
             mBetState = 0;
         }
@@ -1458,12 +1458,12 @@ namespace PointGame
         /// <summary>
         /// This overwrites the turn total; the bet methods add to it instead.
         /// </summary>
-        public void bnur(long chip)
+        public void ApplyTurnChip(long chip)
         {
             Debug.LogError("SetTurnChip：" + chip);
             mTurnAllChip = chip;
         }
-        public void ofk()
+        public void ClearSeat()
         {
             ofi();
             if (mUIGame4PlayerPokerGame != null)
@@ -1480,9 +1480,9 @@ namespace PointGame
             {
                 StopCoroutine(mPlayerMoveCor);
             }
-            ogs();
+            ClearMember();
         }
-        public void ofs(bool show)
+        public void ShowHand(bool show)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1499,11 +1499,11 @@ namespace PointGame
                 }
             }
         }
-        public void bnup()
+        public void ResetTurnChip()
         {
             mTurnAllChip = 0;
         }
-        public void ogh()
+        public void Fold()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1511,18 +1511,18 @@ namespace PointGame
                 {
                     // The fold flag is set only when the current mode's view exists; with no view,
                     // the flag is left as it was.
-                    oew(true);
+                    SetFold(true);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    oew(true);
+                    SetFold(true);
                 }
             }
         }
-        public void bnvs(string card, float delay = -1)
+        public void ApplyWinCard(string card, float delay = -1)
         {
             // Shown only for a seat with separate views in game mode.
             if (mUIGame4PlayerPokerGame != mUIGame4PlayerPokerWatch && mMode == enPlayerMode.enPlayerMode_Game)//显示赢的那张牌
@@ -1530,7 +1530,7 @@ namespace PointGame
                 mUIGame4PlayerPokerGame.ShowWinCard(card, delay);
             }
         }
-        public void bnua()
+        public void StopMoveTweens()
         {
             // The kill is global by id: every running tween tagged Move0 to Move6 stops, across
             // all seats.
@@ -1556,25 +1556,25 @@ namespace PointGame
                 ogj(startup, true);
             }
         }
-        public void bnvc()
+        public void FoldPlayer()
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
                 if (mUIGame4PlayerPokerGame != null)
                 {
                     // The seat is marked folded only if the current mode's view is present.
-                    oew(true);
+                    SetFold(true);
                 }
             }
             else if (mMode == enPlayerMode.enPlayerMode_Watch)
             {
                 if (mUIGame4PlayerPokerWatch != null)
                 {
-                    oew(true);
+                    SetFold(true);
                 }
             }
         }
-        public void ofj()
+        public void HideResult()
         {
             if (mUIGame4PlayerPokerGame != null)
             {
@@ -1588,7 +1588,7 @@ namespace PointGame
         /// <summary>
         /// True only when the game and watch views are different objects.
         /// </summary>
-        public bool ogy()
+        public bool HasTwoViews()
         {
             if (mUIGame4PlayerPokerWatch != mUIGame4PlayerPokerGame)
             {
@@ -1596,7 +1596,7 @@ namespace PointGame
             }
             return false;
         }
-        public bool bnuw()
+        public bool IsActiveAndPlaying()
         {
             bool result = false;
             // True only for a seat that is switched on itself and marked as playing.
@@ -1606,7 +1606,7 @@ namespace PointGame
             }
             return result;
         }
-        public void ogp(DominoProto.PotCmpRes result)
+        public void ShowPotResult(DominoProto.PotCmpRes result)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1623,7 +1623,7 @@ namespace PointGame
                 }
             }
         }
-        public void bnvn()
+        public void ResetMember()
         {
             if (mUIGame4PlayerPokerGame != null)
             {
@@ -1634,7 +1634,7 @@ namespace PointGame
                 mUIGame4PlayerPokerWatch.oju();
             }
         }
-        public void ofg(long turnJetton)
+        public void LeaveSeat(long turnJetton)
         {
             mIsPlaying = false;
             if (mPokerRootObj != null)
@@ -1651,11 +1651,11 @@ namespace PointGame
                 if (mInviteRootObj != null)
                     mInviteRootObj.gameObject.SetActive(false);
                 if (mSitdownRootObj != null)
-                    ofh();
+                    ShowSitdown();
             }
             // The order is: clear views, clear data, then reset the watch view, then the game view
             // if it is a different object.
-            ogs();
+            ClearMember();
             ClearPlayerData();
             Debug.LogError("iTurnJetton:" + turnJetton);
             if (mUIGame4PlayerPokerWatch != null)
@@ -1672,7 +1672,7 @@ namespace PointGame
                 mUIGame4PlayerPokerWatch.gameObject.SetActive(false);
             }
         }
-        public void ofc(int position = -1, int roomCount = -1)
+        public void SetPosition(int position = -1, int roomCount = -1)
         {
             // -1 falls back to the room's seat count; 5 and 7 are the only handled layouts.
             mCurRoomCount = roomCount == -1 ? RootForPointGame.GetInstance().GetSeatCount() : roomCount;
@@ -1717,15 +1717,15 @@ namespace PointGame
                 }
             }
         }
-        public int bnuu()
+        public int GetCurBetState()
         {
             return mBetState;
         }
-        public string bnvr()
+        public string GetPlayerName()
         {
             return mName;
         }
-        public void bnuh(long coin)
+        public void ApplyWinCoin(long coin)
         {
             if (mMode == enPlayerMode.enPlayerMode_Game)
             {
@@ -1749,13 +1749,13 @@ namespace PointGame
             Debug.Log("邀请好友");
         }
 
-        internal void ohc(int index)
+        internal void OpenCard(int index)
         {
             // The game view takes priority whenever it is active. The watch view is used only as a
             // fallback and is always told it is not the local player.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerGame.OpenCard(oex(), index);
+                mUIGame4PlayerPokerGame.OpenCard(IsSelf(), index);
             }
             else if (mUIGame4PlayerPokerWatch != null && mUIGame4PlayerPokerWatch.gameObject.activeSelf)
             {
@@ -1767,13 +1767,13 @@ namespace PointGame
             LMMonoSingleton<SoundManager>.GetInstance().PlaySound(LMMonoSingleton<LocManager>.GetInstance().GetSoundName(SoundKey.DOMINO_CLICK));
             Debug.Log("邀请好友");
         }
-        internal void bnvx(int index)
+        internal void ShowOneCard(int index)
         {
             // The game view is preferred when active, and the watch view always passes false for
             // self.
             if (mUIGame4PlayerPokerGame != null && mUIGame4PlayerPokerGame.gameObject.activeSelf)
             {
-                mUIGame4PlayerPokerGame.OpenCard(oex(), index);
+                mUIGame4PlayerPokerGame.OpenCard(IsSelf(), index);
             }
             else if (mUIGame4PlayerPokerWatch != null && mUIGame4PlayerPokerWatch.gameObject.activeSelf)
             {
