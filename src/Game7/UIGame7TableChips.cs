@@ -95,7 +95,7 @@ namespace Game7 {
         UIGame7Root.Instance.SendNumberClickBet(index);
     }
 
-    private void HanldeExternBetClick(int index) {
+    private void HandleExternBetClick(int index) {
         if (index < 0) {
             Debug.LogError("bet index error : " + index);
             return;
@@ -369,13 +369,13 @@ namespace Game7 {
         if (CurTableChipsItem != null) {
             // Resets the scale before showing the layout, so a layout shown again starts at unit
             // scale.
-            CurTableChipsItem.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            CurTableChipsItem.GetComponent<RectTransform>().localScale = Vector3.one;
             CurTableChipsItem.gameObject.SetActive(true);
             CurTableChipsItem.Init();
             // The click handlers are assigned rather than added, so running Init again does not
             // send a click twice.
             CurTableChipsItem.onNumberClickEvent = HandleNumberBetClick;
-            CurTableChipsItem.onExternClickEvent = HanldeExternBetClick;
+            CurTableChipsItem.onExternClickEvent = HandleExternBetClick;
         }
     }
 
@@ -438,11 +438,11 @@ namespace Game7 {
         }
 
         if (CurTableChipsItem != null) {
-            CurTableChipsItem.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+            CurTableChipsItem.GetComponent<RectTransform>().localScale = Vector3.one;
             CurTableChipsItem.gameObject.SetActive(true);
             CurTableChipsItem.Init();
             CurTableChipsItem.onNumberClickEvent = HandleNumberBetClick;
-            CurTableChipsItem.onExternClickEvent = HanldeExternBetClick;
+            CurTableChipsItem.onExternClickEvent = HandleExternBetClick;
         }
     }
 
